@@ -78,7 +78,7 @@ namespace WebApplication1
         {
             var Elements = from c in System.Xml.Linq.XElement.Load(Server.MapPath("~/XMLFile2.xml")).Elements("LaborHour") select c;
 
-            List<LaborHour> retVar = new List<LaborHour>();
+            List<LaborHour> laborHours = new List<LaborHour>();
             LaborHour LaborHourInstance;
             foreach (var el in Elements)
             {
@@ -92,10 +92,10 @@ namespace WebApplication1
                 LaborHourInstance.Regular = double.Parse(el.Element("WTDTotal").Value) - double.Parse(el.Element("WTDOvertime").Value);
                 LaborHourInstance.Overtime = double.Parse(el.Element("WTDOvertime").Value);
                 LaborHourInstance.Projected = double.Parse(el.Element("Total").Value) - double.Parse(el.Element("WTDTotal").Value);
-                retVar.Add(LaborHourInstance);
+                laborHours.Add(LaborHourInstance);
             }
 
-            return retVar;
+            return laborHours;
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace WebApplication1
 
         private void GetMaxValue()
         {
-            double tempVar;
+            double roundedValue;
             foreach (LaborHour s in XMLData)
             {
                 // The three parts add back to Total from the file, so this is the full stacked bar
@@ -128,11 +128,11 @@ namespace WebApplication1
                 // Rounds the bar total up to the next multiple of axisY2Step; exact multiples stay
                 // as they are, e.g. 41 becomes 48 and 40 stays 40. A negative total has a negative
                 // remainder and is left unrounded.
-                tempVar = value % axisY2Step > 0 ? value - (value % axisY2Step) + axisY2Step : value; //Round with axisY2Step
+                roundedValue = value % axisY2Step > 0 ? value - (value % axisY2Step) + axisY2Step : value; //Round with axisY2Step
 
-                if (tempVar > maxValue)
+                if (roundedValue > maxValue)
                 {
-                    maxValue = tempVar;
+                    maxValue = roundedValue;
                 }
             }
 
